@@ -52,8 +52,7 @@ namespace AttachFile
 
         public override SmartContentEditor CreateEditor(ISmartContentEditorSite editorSite)
         {
-            LinkEditor editor = new LinkEditor();
-            return editor;
+            return new LinkEditor();
         }
 
         public override string GeneratePublishHtml(ISmartContent content, IPublishingContext publishingContext)
